@@ -59,6 +59,10 @@ public class GSConfig : MonoBehaviour
 
         print("------- GSCOnfig start 22::" + objCollectList.Length);
 
+        GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+        PlayGameServices.authenticate();
+
     }
     // Update is called once per frame
     void Update()
@@ -90,53 +94,68 @@ public class GSConfig : MonoBehaviour
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 5)
         {
+            PlayGameServices.unlockAchievement(ACH_1);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 15)
         {
+            PlayGameServices.unlockAchievement(ACH_2);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 25)
         {
+            PlayGameServices.unlockAchievement(ACH_3);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 30)
         {
+            PlayGameServices.unlockAchievement(ACH_4);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 35)
         {
+            PlayGameServices.unlockAchievement(ACH_5);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 6)
         {
+            PlayGameServices.unlockAchievement(ACH_6);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 21)
         {
+            PlayGameServices.unlockAchievement(ACH_7);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels) >= 31)
         {
+            PlayGameServices.unlockAchievement(ACH_8);
         }
 
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 10)
         {
+            PlayGameServices.unlockAchievement(ACH_9);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 50)
         {
+            PlayGameServices.unlockAchievement(ACH_10);
         }
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalStarsGained) >= 80)
         {
+            PlayGameServices.unlockAchievement(ACH_11);
         }
 
         if (GamePlayManager.GAinedXp >= 1000)
         {
+            PlayGameServices.unlockAchievement(ACH_12);
         }
         if (GamePlayManager.GAinedXp >= 5000)
         {
+            PlayGameServices.unlockAchievement(ACH_13);
         }
         if (GamePlayManager.GAinedXp >= 10000)
         {
+            PlayGameServices.unlockAchievement(ACH_14);
         }
 
 
         if (PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked) >= 10)
         {
+            PlayGameServices.unlockAchievement(ACH_15);
         }
 
         
@@ -148,6 +167,7 @@ public class GSConfig : MonoBehaviour
 
     public static void ShowSavedGames()
     {
+        PlayGameServices.showSnapshotList();
     }
 
     public static void SaveMyDataSavedGames()
@@ -163,6 +183,7 @@ public class GSConfig : MonoBehaviour
             "_" + PlayerPrefs.GetInt(GlobalVariables.sTotalTrainsUnlocked, 1) + "_" + _Starsgained;
 
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(_ToSaveString);
+        PlayGameServices.saveSnapshot("SavedGame", bytes);
 
     }
 }
