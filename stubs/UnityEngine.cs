@@ -72,9 +72,9 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static string GetString(string key, string defaultValue = "")
+        public static string GetString(string key)
         {
-            return values.TryGetValue(key, out object value) && value is string text ? text : defaultValue;
+            return values.TryGetValue(key, out object value) && value is string text ? text : "";
         }
 
         public static void SetString(string key, string value)
