@@ -139,15 +139,15 @@ public class GSConfig : MonoBehaviour
             PlayGameServices.unlockAchievement(ACH_11);
         }
 
-        if (GamePlayManager.GAinedXp >= 1000)
+        if (GamePlayManager.GainedXp >= 1000)
         {
             PlayGameServices.unlockAchievement(ACH_12);
         }
-        if (GamePlayManager.GAinedXp >= 5000)
+        if (GamePlayManager.GainedXp >= 5000)
         {
             PlayGameServices.unlockAchievement(ACH_13);
         }
-        if (GamePlayManager.GAinedXp >= 10000)
+        if (GamePlayManager.GainedXp >= 10000)
         {
             PlayGameServices.unlockAchievement(ACH_14);
         }

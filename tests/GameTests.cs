@@ -97,7 +97,7 @@ public class GameTests
         PlayerPrefs.SetInt(GlobalVariables.sTotalUnlockedLevels, 5);
         PlayerPrefs.SetInt(GlobalVariables.sTotalStarsGained, 49);
         PlayerPrefs.SetInt(GlobalVariables.sTotalTrainsUnlocked, 9);
-        GamePlayManager.GAinedXp = 1000;
+        GamePlayManager.GainedXp = 1000;
         GSConfig.CheckAchievments();
         Assert.Equivalent(new[] { GSConfig.ACH_1, GSConfig.ACH_9, GSConfig.ACH_12 }, PlayGameServices.unlockedAchievements, true);
 
